@@ -1,0 +1,17 @@
+/*
+ * Empty MonoBehaviour: Start and Update do nothing.
+ */
+using UnityEngine;
+public class Menu : MonoBehaviour 
+{
+	void Start () 
+    {
+        
+	}
+	void Update () 
+    {
+        
+	}
+
+    
+}
