@@ -127,7 +127,7 @@ public class Button_Enable : MonoBehaviour {
 		AudioSource.PlayClipAtPoint(AudioManager.rac_gia_vi, transform.position);
 	}
 	void F_Pep_1(){
-		foreach (GameObject item in ChickenMeatBowl.f_pep_1) {
+		foreach (GameObject item in ChickenMeatBowl.FriedPepper1) {
 			iTween.FadeTo(item, 1f, 2f);
 		}
 		AudioSource.PlayClipAtPoint(AudioManager.rac_gia_vi, transform.position);
@@ -151,7 +151,7 @@ public class Button_Enable : MonoBehaviour {
 		AudioSource.PlayClipAtPoint(AudioManager.cho_nuoc_sua_vao, transform.position);
 	}
 	void F_Oil (){
-		foreach (GameObject item in ChickenMeatBowl.f_oil_1) {
+		foreach (GameObject item in ChickenMeatBowl.FriedOil1) {
 			iTween.FadeTo(item, 1f, 2f);
 		}
 		AudioSource.PlayClipAtPoint(AudioManager.cho_dau_nuoc_sot_vao, transform.position);

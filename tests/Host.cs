@@ -1,0 +1,69 @@
+/*
+ * The tests' part of the host: a fresh scene for each test, objects made as a scene holds them,
+ * blank assets, and the lines the run writes (the sounds played and the logs).
+ */
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Host
+{
+    public static StringWriter Output;
+
+    public static void Fresh(string level = "")
+    {
+        Engine.Reset(level);
+        Console.SetOut(Output = new StringWriter());
+        LoadLevel.Fried_Chicken = LoadLevel.Sping_Onion_Chicken = LoadLevel.Garlic_Chicken = false;
+        LoadLevel.Spicy_Chicken = LoadLevel.Sweet_And_Sour_Chicken = LoadLevel.Cream_Chicken = false;
+    }
+
+    /// <summary>
+    /// An object with a blank sprite renderer, a collider, an animator that is off, and an audio
+    /// source whose clip is named after the object.
+    /// </summary>
+    public static GameObject Make(string name, string tag = "Untagged", GameObject parent = null)
+    {
+        var o = new GameObject(name) { tag = tag };
+        o.transform.parent = parent?.transform;
+        o.AddComponent<SpriteRenderer>();
+        o.AddComponent<Collider2D>();
+        o.AddComponent<Animator>().enabled = false;
+        o.AddComponent<AudioSource>().clip = new AudioClip { name = name };
+        return o;
+    }
+
+    public static T Make<T>(string name, string tag = "Untagged", GameObject parent = null) where T : Component, new()
+        => Make(name, tag, parent).AddComponent<T>();
+
+    public static GameManager GM() => Make<GameManager>("GM", "GM");
+
+    /// <summary>
+    /// The Audio-tagged sound bank, each clip named after its field.
+    /// </summary>
+    public static AudioClips Bank()
+    {
+        var bank = Make<AudioClips>("audio", "Audio");
+        foreach (var field in typeof(AudioClips).GetFields())
+        {
+            field.SetValue(bank, new AudioClip { name = field.Name });
+        }
+        return bank;
+    }
+
+    public static Sprite[] Sprites(string name, int count)
+    {
+        var sprites = new Sprite[count];
+        for (int i = 0; i < count; i++)
+        {
+            sprites[i] = new Sprite { name = name + i };
+        }
+        return sprites;
+    }
+
+    public static float Alpha(GameObject o) => o.GetComponent<SpriteRenderer>().color.a;
+    public static Sprite SpriteOf(GameObject o) => o.GetComponent<SpriteRenderer>().sprite;
+}
