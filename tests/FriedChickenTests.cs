@@ -3,23 +3,11 @@
  * the step buttons (J5) and the three tong steps (J6 to J8).
  */
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 public class FriedChickenTests
 {
-    static GameManager Gm(int mouse, int button, int image)
-    {
-        GameManager gm = Host.GM();
-        (gm.intMouse, gm.intButton, gm.intImage) = (mouse, button, image);
-        return gm;
-    }
-
-    static (int, int, int) Values(GameManager gm) => (gm.intMouse, gm.intButton, gm.intImage);
-
-    static int Count(string line) => Regex.Matches(Host.Output.ToString(), "^" + line + "\r?$", RegexOptions.Multiline).Count;
-
     /// <summary>
     /// The tongs, whose sprite shows the piece held, and the picking script on their child.
     /// </summary>
@@ -27,21 +15,11 @@ public class FriedChickenTests
 
     static Sprite Held<T>(T picker) where T : Component => Host.SpriteOf(picker.transform.parent.gameObject);
 
-    static GameObject[] Hidden(string name, int count)
-    {
-        GameObject[] all = Enumerable.Range(0, count).Select(i => Host.Make(name + i)).ToArray();
-        foreach (GameObject o in all)
-        {
-            o.SetActive(false);
-        }
-        return all;
-    }
-
     [Fact]
     public void RubbingFadesTheMaskStepByStepThenCompletesMouse8()
     {
         Host.Fresh("Fried_Chicken");
-        GameManager gm = Gm(8, 0, 0);
+        GameManager gm = Host.Gm(8, 0, 0);
         GameObject floor = Host.Make("floor", "F_Floor_1"), water = Host.Make("water", "F_Water_2");
         GameObject plate2 = Host.Make("f_plate2"), plate = Host.Make("f_plate"), mask = Host.Make("mask");
         var rub = Host.Make<Mouse>("cursor", parent: Host.Make("mouse8"));
@@ -50,25 +28,25 @@ public class FriedChickenTests
         Engine.Frame();
         for (int touch = 1; touch <= 4; touch++)
         {
-            Assert.Equal((8, 0, 0), Values(gm));
+            Assert.Equal((8, 0, 0), Host.Values(gm));
             Engine.Touch(rub.gameObject, mask);
             Engine.Run(0.5f);
             Assert.Equal(1 - touch * 0.25f, Host.Alpha(mask), 3);
         }
         Engine.Run(3);
         Assert.False(mask.GetComponent<Collider2D>().enabled);
-        Assert.Equal((9, 2, 7), Values(gm));
+        Assert.Equal((9, 2, 7), Host.Values(gm));
         Assert.Equal(new Vector3(-1.34f, -3.75f, 0), plate2.transform.localPosition);
         Assert.True(plate.GetComponent<Animator>().enabled);
         Assert.Equal((0f, 0f), (Host.Alpha(floor), Host.Alpha(water)));
-        Assert.Equal(4, Count("Play cursor"));
+        Assert.Equal(4, Host.Count("Play cursor"));
     }
 
     [Fact]
     public void CompletingUnderMouse45HidesAndMovesAndUnderMouse62FadesTheCreamGroups()
     {
         Host.Fresh("Cream_Chicken");
-        Gm(45, 0, 0);
+        Host.Gm(45, 0, 0);
         GameObject floor = Host.Make("floor", "F_Floor_1"), meat = Host.Make("o_chicken_meat");
         GameObject button = Host.Make("sp_btn3_0"), bowl = Host.Make("sp_bowl"), pan = Host.Make("sp_pan");
         GameObject[] fadedOut = { Host.Make("vege", "C_Vege"), Host.Make("milk", "C_Milk"), Host.Make("cream", "C_Cream") };
@@ -89,7 +67,7 @@ public class FriedChickenTests
         Assert.All(fadedOut, o => Assert.Equal(0f, Host.Alpha(o)));
         Assert.Equal(1f, Host.Alpha(vege2));
         Assert.Equal(1f, Host.Alpha(floor));
-        Assert.Equal((1, 0), (Count("Play mouse45_cursor"), Count("Play mouse62_cursor")));
+        Assert.Equal((1, 0), (Host.Count("Play mouse45_cursor"), Host.Count("Play mouse62_cursor")));
     }
 
     [Fact]
@@ -112,7 +90,7 @@ public class FriedChickenTests
     public void StepButtonFadesInItsLayerWithItsSoundThenWritesItsValues()
     {
         Host.Fresh("Fried_Chicken");
-        GameManager gm = Gm(0, 3, 2);
+        GameManager gm = Host.Gm(0, 3, 2);
         Host.Bank();
         Host.Make<Chicken_Meat>("f_bowl_2", "Bowl");
         GameObject p3 = Host.Make("p3"), pepper = Host.Make("pepper", "F_Pep_1");
@@ -121,20 +99,20 @@ public class FriedChickenTests
         Engine.Frame();
         Engine.Click(btn.gameObject);
         Assert.True(p3.GetComponent<Animator>().enabled);
-        Assert.Equal((0, 0, 2), Values(gm));
+        Assert.Equal((0, 0, 2), Host.Values(gm));
         Engine.Run(3.9f);
-        Assert.Equal((0, 0, 2), Values(gm));
+        Assert.Equal((0, 0, 2), Host.Values(gm));
         Engine.Run(0.1f);
-        Assert.Equal((0, 4, 3), Values(gm));
+        Assert.Equal((0, 4, 3), Host.Values(gm));
         Assert.Equal(1f, Host.Alpha(pepper), 3);
-        Assert.Equal(1, Count("PlayClipAtPoint rac_gia_vi"));
+        Assert.Equal(1, Host.Count("PlayClipAtPoint rac_gia_vi"));
     }
 
     [Fact]
     public void Button9LightsThePotFadesInTheOilAndFriesThePieces()
     {
         Host.Fresh("Fried_Chicken");
-        GameManager gm = Gm(0, 9, 9);
+        GameManager gm = Host.Gm(0, 9, 9);
         Host.Bank();
         Host.Make<Chicken_Meat>("f_bowl_2", "Bowl");
         GameObject pot = Host.Make("pot"), p9 = Host.Make("p9"), p10 = Host.Make("p10"), nut = Host.Make("nut");
@@ -164,7 +142,7 @@ public class FriedChickenTests
         Assert.Null(pot.GetComponent<AudioSource>().clip);
         foreach (string clip in new[] { "PlayClipAtPoint batbep", "PlayClipAtPoint cho_dau_nuoc_sot_vao", "Play dau_soi", "Play ga_soi_trong_dau" })
         {
-            Assert.Equal(1, Count(clip));
+            Assert.Equal(1, Host.Count(clip));
         }
     }
 
@@ -172,13 +150,13 @@ public class FriedChickenTests
     public void TongsCarryFiveMeatPiecesToThePlate()
     {
         Host.Fresh("Fried_Chicken");
-        GameManager gm = Gm(5, 0, 5);
+        GameManager gm = Host.Gm(5, 0, 5);
         GameObject plate = Host.Make("f_plate", "Plate_1"), bowl1 = Host.Make("f_bowl_1"), bowl2 = Host.Make("f_bowl_2");
         GameObject[] pieces = Enumerable.Range(0, 5).Select(i => Host.Make("m_b_" + i, "F_meat_1")).ToArray();
         var pick = Tongs<Pick>();
         Sprite[] sprites = Host.Sprites("tongs", 3);
         (pick.ChickenDrumSprite, pick.kep_canh, pick.idle) = (sprites[0], sprites[1], sprites[2]);
-        (pick.F_Seasoned_dui, pick.F_Seasoned_canh) = (Hidden("dui", 3), Hidden("canh", 2));
+        (pick.F_Seasoned_dui, pick.F_Seasoned_canh) = (Host.Hidden("dui", 3), Host.Hidden("canh", 2));
         (pick.intMouse, pick.intImage) = (7, 6);
         Engine.Frame();
         foreach (GameObject piece in pieces)
@@ -191,9 +169,9 @@ public class FriedChickenTests
             Assert.Equal(pick.idle, Held(pick));
         }
         Assert.All(pick.F_Seasoned_dui.Concat(pick.F_Seasoned_canh), o => Assert.True(o.activeSelf));
-        Assert.Equal((5, 0, 5), Values(gm));
+        Assert.Equal((5, 0, 5), Host.Values(gm));
         Engine.Run(0.5f);
-        Assert.Equal((7, 6, 6), Values(gm));
+        Assert.Equal((7, 6, 6), Host.Values(gm));
         Assert.Equal(new Vector3(0, 0, 0), bowl1.transform.localScale);
         Assert.Equal(new Vector3(-1.17f, -1.34f, 1f), bowl2.transform.localPosition);
         Assert.Equal(new Vector3(1.22f, -2.78f, 0f), plate.transform.localPosition);
@@ -203,7 +181,7 @@ public class FriedChickenTests
     public void TongsBreadFivePiecesThenThePotMovesIn()
     {
         Host.Fresh("Fried_Chicken");
-        GameManager gm = Gm(6, 0, 6);
+        GameManager gm = Host.Gm(6, 0, 6);
         GameObject plate = Host.Make("f_plate"), plate2 = Host.Make("f_plate2", "Plate_2");
         GameObject bowl = Host.Make("f_bowl_2", "Bowl"), pot = Host.Make("pot");
         GameObject[] pieces = new[] { "m_final_1_c", "d1", "d2", "d3", "d4" }.Select(n => Host.Make(n, "F_Seasoned")).ToArray();
@@ -211,7 +189,7 @@ public class FriedChickenTests
         Sprite[] sprites = Host.Sprites("tongs", 5);
         (breading.SeasonedDrumSprite, breading.S_kep_canh, breading.BreadedDrumSprite, breading.B_kep_canh, breading.idle) =
             (sprites[0], sprites[1], sprites[2], sprites[3], sprites[4]);
-        (breading.F_Seasoned_2, breading.F_Breaded_canh, breading.F_Breaded_dui) = (pieces, Hidden("canh", 1), Hidden("dui", 4));
+        (breading.F_Seasoned_2, breading.F_Breaded_canh, breading.F_Breaded_dui) = (pieces, Host.Hidden("canh", 1), Host.Hidden("dui", 4));
         Engine.Frame();
         foreach (GameObject piece in pieces)
         {
@@ -225,7 +203,7 @@ public class FriedChickenTests
         }
         Assert.All(breading.F_Breaded_canh.Concat(breading.F_Breaded_dui), o => Assert.True(o.activeSelf));
         Assert.False(plate.activeSelf || plate2.activeSelf || bowl.activeSelf);
-        Assert.Equal((0, 9, 9), Values(gm));
+        Assert.Equal((0, 9, 9), Host.Values(gm));
         Assert.Equal(new Vector3(-0.07f, -1.48f, 0), pot.transform.localPosition);
     }
 
@@ -233,7 +211,7 @@ public class FriedChickenTests
     public void TongsPlateFiveFriedPiecesThenNextShows()
     {
         Host.Fresh("Fried_Chicken");
-        GameManager gm = Gm(10, 0, 10);
+        GameManager gm = Host.Gm(10, 0, 10);
         GameObject plate3 = Host.Make("f_plate3", "Plate_3"), pot = Host.Make("pot");
         GameObject next = Host.Make("F_btnNext", parent: Host.Make("button"));
         next.SetActive(false);
@@ -241,7 +219,7 @@ public class FriedChickenTests
         var frying = Tongs<FryingPicker>();
         Sprite[] sprites = Host.Sprites("tongs", 3);
         (frying.FriedDrumSprite, frying.FriedWingSprite, frying.idle) = (sprites[0], sprites[1], sprites[2]);
-        (frying.Fried_canh, frying.Fried_dui) = (Hidden("canh", 2), Hidden("dui", 3));
+        (frying.Fried_canh, frying.Fried_dui) = (Host.Hidden("canh", 2), Host.Hidden("dui", 3));
         Engine.Frame();
         foreach (GameObject piece in pieces)
         {
@@ -254,7 +232,7 @@ public class FriedChickenTests
             Assert.False(plate3.GetComponent<Collider2D>().enabled);
         }
         Assert.All(frying.Fried_canh.Concat(frying.Fried_dui), o => Assert.True(o.activeSelf));
-        Assert.Equal((0, 0, 0), Values(gm));
+        Assert.Equal((0, 0, 0), Host.Values(gm));
         Assert.Equal(new Vector3(0.0f, -2.29f, 0.0f), plate3.transform.localPosition);
         Assert.False(pot.activeSelf);
         Assert.True(next.activeSelf);

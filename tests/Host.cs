@@ -4,6 +4,8 @@
  */
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -39,8 +41,6 @@ static class Host
     public static T Make<T>(string name, string tag = "Untagged", GameObject parent = null) where T : Component, new()
         => Make(name, tag, parent).AddComponent<T>();
 
-    public static GameManager GM() => Make<GameManager>("GM", "GM");
-
     /// <summary>
     /// The Audio-tagged sound bank, each clip named after its field.
     /// </summary>
@@ -66,4 +66,34 @@ static class Host
 
     public static float Alpha(GameObject o) => o.GetComponent<SpriteRenderer>().color.a;
     public static Sprite SpriteOf(GameObject o) => o.GetComponent<SpriteRenderer>().sprite;
+
+    /// <summary>
+    /// The GM-tagged GameManager, at the given step.
+    /// </summary>
+    public static GameManager Gm(int mouse = 0, int button = 0, int image = 0)
+    {
+        GameManager gm = Make<GameManager>("GM", "GM");
+        (gm.intMouse, gm.intButton, gm.intImage) = (mouse, button, image);
+        return gm;
+    }
+
+    public static (int, int, int) Values(GameManager gm) => (gm.intMouse, gm.intButton, gm.intImage);
+
+    /// <summary>
+    /// How many times the run wrote this line, such as "Play clip".
+    /// </summary>
+    public static int Count(string line) => Regex.Matches(Output.ToString(), "^" + line + "\r?$", RegexOptions.Multiline).Count;
+
+    /// <summary>
+    /// Objects name0, name1, ... that the scene holds hidden.
+    /// </summary>
+    public static GameObject[] Hidden(string name, int count)
+    {
+        GameObject[] all = Enumerable.Range(0, count).Select(i => Make(name + i)).ToArray();
+        foreach (GameObject o in all)
+        {
+            o.SetActive(false);
+        }
+        return all;
+    }
 }

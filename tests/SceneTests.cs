@@ -47,7 +47,7 @@ public class SceneTests
     public void PromptsShowOnlyTheCurrentStep()
     {
         Host.Fresh();
-        GameManager gm = Host.GM();
+        GameManager gm = Host.Gm();
         GameObject[] buttons = { Host.Make("btn1", "Button"), Host.Make("btn2", "Button") };
         GameObject mouse = Host.Make("mouse3", "Mouse");
         GameObject image = Host.Make("image3", "Image");
