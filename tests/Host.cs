@@ -96,4 +96,49 @@ static class Host
         }
         return all;
     }
+
+    /// <summary>
+    /// Makes the step buttons and their layers (tagged by name), runs Start, then clicks each
+    /// button in turn, set to write (n, n + 1, n), and checks after its wait that it wrote them
+    /// and that its layer has faded in from hidden.
+    /// </summary>
+    public static T[] Press<T>(GameManager gm, params (string button, float wait, string layer)[] steps) where T : Component, new()
+        => Press<T>(gm, null, steps);
+
+    public static T[] Press<T>(GameManager gm, Action<T> setup, params (string button, float wait, string layer)[] steps) where T : Component, new()
+    {
+        T[] buttons = steps.Select(s => Make<T>(s.button)).ToArray();
+        Array.ForEach(buttons, b => setup?.Invoke(b));
+        GameObject[] layers = steps.Select(s => s.layer == null ? null : Make(s.layer, s.layer)).ToArray();
+        Engine.Frame();
+        for (int n = 0; n < steps.Length; n++)
+        {
+            foreach (var (field, value) in new[] { ("intMouse", n), ("intButton", n + 1), ("intImage", n) })
+            {
+                typeof(T).GetField(field).SetValue(buttons[n], value);
+            }
+            Assert.Equal(0f, layers[n] == null ? 0f : Alpha(layers[n]));
+            Engine.Click(buttons[n].gameObject);
+            Engine.Run(steps[n].wait);
+            Assert.Equal((n, n + 1, n), Values(gm));
+            Assert.Equal(1f, layers[n] == null ? 1f : Alpha(layers[n]), 3);
+        }
+        return buttons;
+    }
+
+    /// <summary>
+    /// The pieces g_chicken_0 to g_chicken_4, and the cook script's five cooked sprites in their
+    /// order.
+    /// </summary>
+    public static (GameObject[], Sprite[]) Pieces(Component cook, string tag)
+    {
+        GameObject[] pieces = Enumerable.Range(0, 5).Select(i => Make("g_chicken_" + i, tag)).ToArray();
+        Sprite[] cooked = Sprites("cooked", 5);
+        string[] fields = { "sprite_dui_1", "sprite_canh_1", "sprite_dui_2", "sprite_canh_2", "sprite_dui_3" };
+        for (int i = 0; i < 5; i++)
+        {
+            cook.GetType().GetField(fields[i]).SetValue(cook, cooked[i]);
+        }
+        return (pieces, cooked);
+    }
 }

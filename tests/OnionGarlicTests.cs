@@ -90,28 +90,14 @@ public class OnionGarlicTests
         Host.Bank();
         Host.Make<Chicken_Meat>("g_pan");
         GameObject oil = Host.Make("g_oil"), nut = Host.Make("nut"), fire = Host.Make("fire");
-        var steps = new (string button, float wait, string tag, string clip)[] { ("btn31", 0, null, null),
-            ("btn32", 0, null, null), ("btn9", 3, "G_Oil_1", "tuong_ot_dua_me"), ("btn33", 2, "G_Garlic_1", "cho_them_item"),
-            ("btn34", 2, "G_Sugar_1", "rac_gia_vi"), ("btn35", 2, "G_Meat_1", "cho_ga_vao") };
-        GameObject[] layers = steps.Select(s => s.tag == null ? null : Host.Make(s.tag, s.tag)).ToArray();
-        G_Button_Control[] buttons = steps.Select(s => Host.Make<G_Button_Control>(s.button)).ToArray();
-        Engine.Frame();
-        for (int n = 0; n < steps.Length; n++)
-        {
-            (buttons[n].intMouse, buttons[n].intButton, buttons[n].intImage) = (n, n + 1, n);
-            Engine.Click(buttons[n].gameObject);
-            Engine.Run(steps[n].wait + 0.5f);
-            Assert.Equal((n, n + 1, n), Host.Values(gm));
-            if (layers[n] != null)
-            {
-                Assert.Equal(1f, Host.Alpha(layers[n]), 3);
-                Assert.Equal(1, Host.Count("PlayClipAtPoint " + steps[n].clip));
-            }
-        }
+        G_Button_Control[] buttons = Host.Press<G_Button_Control>(gm, ("btn31", 0, null), ("btn32", 0, null),
+            ("btn9", 3, "G_Oil_1"), ("btn33", 2.5f, "G_Garlic_1"), ("btn34", 2.5f, "G_Sugar_1"), ("btn35", 2.5f, "G_Meat_1"));
         Assert.Equal(new Vector3(-0.04f, -2.26f, 0), GameObject.Find("g_pan").transform.localPosition);
         Assert.True(oil.GetComponent<Animator>().enabled);
         Assert.All(new[] { nut, fire }, o => Assert.Equal(new Vector3(0.8f, 0.8f, 0), o.transform.localScale));
         Assert.Equal(new[] { "b3_2", "b4_2", "b5_2" }, buttons.Skip(3).Select(b => b.GetComponent<Animator>().state));
+        var clips = new[] { "batbep", "tuong_ot_dua_me", "cho_them_item", "rac_gia_vi", "cho_ga_vao" };
+        Assert.All(clips, c => Assert.Equal(1, Host.Count("PlayClipAtPoint " + c)));
     }
 
     [Fact]
@@ -119,7 +105,6 @@ public class OnionGarlicTests
     {
         Host.Fresh("Garlic_Chicken");
         GameManager gm = Host.Gm(40, 0, 40);
-        GameObject[] meat = Enumerable.Range(0, 5).Select(i => Host.Make("g_chicken_" + i, "G_Meat_1")).ToArray();
         GameObject[] hidden = new[] { "G_Oil_1", "G_Garlic_1", "G_Sugar_1", "Mask" }.Select(t => Host.Make(t, t)).ToArray();
         GameObject mix = Host.Make("mix", "G_Mix"), wall = Host.Make("wall");
         mix.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
@@ -127,9 +112,7 @@ public class OnionGarlicTests
         GameObject next = Host.Make("G_btnNext", parent: Host.Make("button"));
         next.SetActive(false);
         var cook = Host.Make<G_Cook>("cook");
-        Sprite[] cooked = Host.Sprites("cooked", 5);
-        (cook.sprite_dui_1, cook.sprite_canh_1, cook.sprite_dui_2, cook.sprite_canh_2, cook.sprite_dui_3) =
-            (cooked[0], cooked[1], cooked[2], cooked[3], cooked[4]);
+        var (meat, cooked) = Host.Pieces(cook, "G_Meat_1");
         (cook.intMouse, cook.intButton, cook.intImage) = (0, 0, 41);
         Engine.Frame();
         for (int n = 1; n < 40; n++)
