@@ -13,6 +13,7 @@ public class SceneTests
     {
         Host.Fresh();
         Program.Build();
+        GameObject music = GameObject.FindGameObjectWithTag("Music");
         var road = new[] { ("btn_Start", "Menu"), ("btn_SpicyChicken", "Fried_Chicken"),
             ("F_btnNext", "Spicy_Chicken"), ("SP_btnNext", "Delivery"), ("btnReplay", "Menu") };
         foreach (var (click, level) in road)
@@ -20,7 +21,7 @@ public class SceneTests
             Engine.Click(GameObject.Find(click));
             Engine.Run(1);
             Assert.Equal(level, Application.loadedLevelName);
-            Assert.Single(GameObject.FindGameObjectsWithTag("Music"));
+            Assert.Equal(new[] { music }, GameObject.FindGameObjectsWithTag("Music"));
         }
     }
 
