@@ -46,7 +46,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Position, scale and parent only: position is the parent's position plus localPosition.
+    /// Position, scale and parent only: position is the parent's position plus localPosition, and
+    /// a new parent keeps localPosition as it is.
     /// Enumerating a Transform gives its direct children, inactive ones too.
     /// </summary>
     public class Transform : Component, IEnumerable
