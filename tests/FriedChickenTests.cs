@@ -13,6 +13,18 @@ public class FriedChickenTests
     /// </summary>
     static T Tongs<T>() where T : Component, new() => Host.Make<T>("picker", parent: Host.Make("tongs"));
 
+    /// <summary>
+    /// The Fried_Chicken scene's GameManager, sound bank and Bowl-tagged Chicken_Meat, which the
+    /// step buttons read.
+    /// </summary>
+    static GameManager StoveScene(int mouse, int button, int image)
+    {
+        Host.Fresh("Fried_Chicken");
+        Host.Bank();
+        Host.Make<Chicken_Meat>("f_bowl_2", "Bowl");
+        return Host.Gm(mouse, button, image);
+    }
+
     static Sprite Held<T>(T picker) where T : Component => Host.SpriteOf(picker.transform.parent.gameObject);
 
     [Fact]
@@ -89,10 +101,7 @@ public class FriedChickenTests
     [Fact]
     public void StepButtonFadesInItsLayerWithItsSoundThenWritesItsValues()
     {
-        Host.Fresh("Fried_Chicken");
-        GameManager gm = Host.Gm(0, 3, 2);
-        Host.Bank();
-        Host.Make<Chicken_Meat>("f_bowl_2", "Bowl");
+        GameManager gm = StoveScene(0, 3, 2);
         GameObject p3 = Host.Make("p3"), pepper = Host.Make("pepper", "F_Pep_1");
         var btn = Host.Make<Button_Enable>("btn3");
         (btn.intMouse, btn.intButton, btn.intImage) = (0, 4, 3);
@@ -111,10 +120,7 @@ public class FriedChickenTests
     [Fact]
     public void Button9LightsThePotFadesInTheOilAndFriesThePieces()
     {
-        Host.Fresh("Fried_Chicken");
-        GameManager gm = Host.Gm(0, 9, 9);
-        Host.Bank();
-        Host.Make<Chicken_Meat>("f_bowl_2", "Bowl");
+        GameManager gm = StoveScene(0, 9, 9);
         GameObject pot = Host.Make("pot"), p9 = Host.Make("p9"), p10 = Host.Make("p10"), nut = Host.Make("nut");
         GameObject oil = Host.Make("oil", "F_Oil_1"), fried = Host.Make("fried_chicken"), plate3 = Host.Make("f_plate3");
         GameObject[] pieces = Enumerable.Range(0, 5).Select(i => Host.Make("mf_fried_1_" + i, "Fried_Chicken")).ToArray();

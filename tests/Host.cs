@@ -141,4 +141,18 @@ static class Host
         }
         return (pieces, cooked);
     }
+
+    /// <summary>
+    /// Runs Start, then collides the cook with the pieces in turn forty times, checking that they
+    /// stay raw until the fortieth.
+    /// </summary>
+    public static void CollideForty(Component cook, GameObject[] pieces)
+    {
+        Engine.Frame();
+        for (int n = 0; n < 40; n++)
+        {
+            Assert.Null(SpriteOf(pieces[0]));
+            Engine.Collide(cook.gameObject, pieces[n % 5]);
+        }
+    }
 }

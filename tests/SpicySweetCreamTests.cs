@@ -44,12 +44,7 @@ public class SpicySweetCreamTests
         var cook = Host.Make<SP_Cook>("cook");
         var (meat, cooked) = Host.Pieces(cook, "SP_Meat_1");
         (cook.intMouse, cook.intButton, cook.intImage) = (0, 0, 48);
-        Engine.Frame();
-        for (int n = 0; n < 40; n++)
-        {
-            Assert.Null(Host.SpriteOf(meat[0]));
-            Engine.Collide(cook.gameObject, meat[n % 5]);
-        }
+        Host.CollideForty(cook, meat);
         Assert.Equal(cooked, meat.Select(Host.SpriteOf));
         Assert.Equal((0, 0, 47), Host.Values(gm));
         Engine.Run(1);
@@ -153,12 +148,7 @@ public class SpicySweetCreamTests
         var cook = Host.Make<C_Cook>("cook");
         var (meat, cooked) = Host.Pieces(cook, "SP_Meat_1");
         (cook.intMouse, cook.intButton, cook.intImage) = (0, 0, 67);
-        Engine.Frame();
-        for (int n = 0; n < 40; n++)
-        {
-            Assert.Null(Host.SpriteOf(meat[0]));
-            Engine.Collide(cook.gameObject, meat[n % 5]);
-        }
+        Host.CollideForty(cook, meat);
         Assert.Equal(cooked, meat.Select(Host.SpriteOf));
         Assert.Equal((0, 0, 66), Host.Values(gm));
         Engine.Run(2);
