@@ -1,7 +1,8 @@
 /*
  * The start: does the host's part of the scene routing and no more. It builds the first scene
  * (btn_Start, with the music prefab tagged Music), registers for each level the LoadLevel buttons
- * that lead out of it, then clicks the objects named on the command line in order, running the
+ * that lead out of it (and, in Delivery, the trays and the packing script that clears the cooked
+ * dish's flag), then clicks the objects named on the command line in order, running the
  * clock a second after each, and prints the level loaded after each click.
  */
 using System;
@@ -53,7 +54,19 @@ public static class Program
         Engine.AddScene("Spicy_Chicken", () => Button("SP_btnNext"));
         Engine.AddScene("Sweet_And_Sour_Chicken", () => Button("SS_btnNext"));
         Engine.AddScene("Cream_Chicken", () => Button("C_btnNext"));
-        Engine.AddScene("Delivery", () => Button("btnReplay"));
+        Engine.AddScene("Delivery", () =>
+        {
+            Button("btnReplay");
+            var trays = new GameObject("trays");
+            foreach (string piece in new[] { "f_chicken_1", "o_chicken_1", "g_chicken_1",
+                "s_chicken_1", "ss_chicken_1", "c_chicken_1" })
+            {
+                var tray = new GameObject(piece);
+                tray.transform.parent = trays.transform;
+                tray.SetActive(false);
+            }
+            new GameObject("packing").AddComponent<Chicken_Check>();
+        });
         Engine.Frame();
     }
 

@@ -15,7 +15,8 @@ public class SceneTests
         Program.Build();
         GameObject music = GameObject.FindGameObjectWithTag("Music");
         var road = new[] { ("btn_Start", "Menu"), ("btn_SpicyChicken", "Fried_Chicken"),
-            ("F_btnNext", "Spicy_Chicken"), ("SP_btnNext", "Delivery"), ("btnReplay", "Menu") };
+            ("F_btnNext", "Spicy_Chicken"), ("SP_btnNext", "Delivery"), ("btnReplay", "Menu"),
+            ("btn_GarlicChiken", "Fried_Chicken"), ("F_btnNext", "Garlic_Chicken") };
         foreach (var (click, level) in road)
         {
             Engine.Click(GameObject.Find(click));
