@@ -98,6 +98,20 @@ static class Host
     }
 
     /// <summary>
+    /// A cooking scene's GameManager, sound bank, pan (a Chicken_Meat) and the nut and fire that
+    /// the step buttons read.
+    /// </summary>
+    public static (GameManager, GameObject) PanScene(string level, string pan)
+    {
+        Fresh(level);
+        Bank();
+        GameObject made = Make<Chicken_Meat>(pan).gameObject;
+        Make("nut");
+        Make("fire");
+        return (Gm(), made);
+    }
+
+    /// <summary>
     /// Makes the step buttons and their layers (tagged by name), runs Start, then clicks each
     /// button in turn, set to write (n, n + 1, n), and checks after its wait that it wrote them
     /// and that its layer has faded in from hidden.

@@ -85,14 +85,11 @@ public class OnionGarlicTests
     [Fact]
     public void GarlicStepButtonsFadeInThePanLayersWithTheirSounds()
     {
-        Host.Fresh("Garlic_Chicken");
-        GameManager gm = Host.Gm();
-        Host.Bank();
-        Host.Make<Chicken_Meat>("g_pan");
-        GameObject oil = Host.Make("g_oil"), nut = Host.Make("nut"), fire = Host.Make("fire");
+        var (gm, pan) = Host.PanScene("Garlic_Chicken", "g_pan");
+        GameObject oil = Host.Make("g_oil"), nut = GameObject.Find("nut"), fire = GameObject.Find("fire");
         G_Button_Control[] buttons = Host.Press<G_Button_Control>(gm, ("btn31", 0, null), ("btn32", 0, null),
             ("btn9", 3, "G_Oil_1"), ("btn33", 2.5f, "G_Garlic_1"), ("btn34", 2.5f, "G_Sugar_1"), ("btn35", 2.5f, "G_Meat_1"));
-        Assert.Equal(new Vector3(-0.04f, -2.26f, 0), GameObject.Find("g_pan").transform.localPosition);
+        Assert.Equal(new Vector3(-0.04f, -2.26f, 0), pan.transform.localPosition);
         Assert.True(oil.GetComponent<Animator>().enabled);
         Assert.All(new[] { nut, fire }, o => Assert.Equal(new Vector3(0.8f, 0.8f, 0), o.transform.localScale));
         Assert.Equal(new[] { "b3_2", "b4_2", "b5_2" }, buttons.Skip(3).Select(b => b.GetComponent<Animator>().state));

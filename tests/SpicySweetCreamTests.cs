@@ -17,14 +17,10 @@ public class SpicySweetCreamTests
     [Fact]
     public void SpicyStepButtonsFadeInTheirLayersThenButton48ShowsNext()
     {
-        Host.Fresh("Spicy_Chicken");
-        GameManager gm = Host.Gm();
-        Host.Bank();
-        GameObject pan = Host.Make<Chicken_Meat>("sp_pan").gameObject, chicken = Host.Make("sp_chicken");
+        var (gm, pan) = Host.PanScene("Spicy_Chicken", "sp_pan");
+        GameObject chicken = Host.Make("sp_chicken");
         GameObject[] spa = Enumerable.Range(1, 4).Select(i => Host.Make("spa_" + i)).ToArray();
         GameObject next = HiddenNext("SP_btnNext");
-        Host.Make("nut");
-        Host.Make("fire");
         SP_Button_Control[] buttons = Host.Press<SP_Button_Control>(gm, ("btn41", 4, "SP_Mix"), ("btn42", 4, "SP_Garlic_1"),
             ("btn43", 4, "SP_Sugar"), ("btn44", 4, "SP_Tomato"), ("btn45", 0, null), ("btn9", 1, null),
             ("btn46", 3, "SP_Mixed_2"), ("btn47", 3, "SP_Meat_1"), ("btn48", 4, "SP_Spicy"));
@@ -55,12 +51,8 @@ public class SpicySweetCreamTests
     [Fact]
     public void SweetAndSourStepButtonsCoverThePanThenShowNext()
     {
-        Host.Fresh("Sweet_And_Sour_Chicken");
-        GameManager gm = Host.Gm();
-        Host.Bank();
-        GameObject pan = Host.Make<Chicken_Meat>("ss_pan").gameObject, lid = Host.Make("ss_nap"), next = HiddenNext("SS_btnNext");
-        Host.Make("nut");
-        Host.Make("fire");
+        var (gm, pan) = Host.PanScene("Sweet_And_Sour_Chicken", "ss_pan");
+        GameObject lid = Host.Make("ss_nap"), next = HiddenNext("SS_btnNext");
         Host.Press<SS_Button_Control>(gm, ("btn9", 1, null), ("btn51", 3, "SS_Water"), ("btn52", 3, "SS_Rise"),
             ("btn53", 3, "SS_Oil"), ("btn54", 3, "SS_Chili"), ("btn55", 3, null), ("btn56", 8, "SS_Vege"), ("btn57", 3, "SS_Mixed"));
         Assert.Equal(new Vector3(0.8f, 0.8f, 0), lid.transform.localScale);
@@ -123,17 +115,12 @@ public class SpicySweetCreamTests
     [Fact]
     public void CreamStepButtonsFadeInTheirLayersAndSetThePansClip()
     {
-        Host.Fresh("Cream_Chicken");
-        GameManager gm = Host.Gm();
-        Host.Bank();
-        AudioSource pan = Host.Make<Chicken_Meat>("c_pan").GetComponent<AudioSource>();
-        Host.Make("nut");
-        Host.Make("fire");
+        var (gm, pan) = Host.PanScene("Cream_Chicken", "c_pan");
         AudioClip[] clips = { new AudioClip { name = "oil" }, new AudioClip { name = "vege" }, new AudioClip { name = "milk" }, new AudioClip { name = "cream" } };
         C_Button_Control[] buttons = Host.Press<C_Button_Control>(gm, b => (b.dau_soi, b.dau_co1_item, b.dau_co2_item, b.dau_co3_item) = (clips[0], clips[1], clips[2], clips[3]),
             ("btn9", 0.5f, null), ("btn61", 3, "C_Oil"), ("btn62", 3, "C_Vege"), ("btn63", 3, "C_Milk"), ("btn64", 3, "C_Cream"), ("btn65", 3, "SP_Meat_1"));
         Assert.Equal(new[] { "btn61_2", "btn62_2", "btn63_2", "btn64_2", "btn65_2" }, buttons.Skip(1).Select(b => b.GetComponent<Animator>().state));
-        Assert.Equal(clips[3], pan.clip);
+        Assert.Equal(clips[3], pan.GetComponent<AudioSource>().clip);
         Assert.All(clips, c => Assert.Equal(1, Host.Count("Play " + c.name)));
         var bank = new[] { "batbep", "cho_dau_nuoc_sot_vao", "cho_them_item", "cho_nuoc_sua_vao", "cho_ga_vao" };
         Assert.Equal(new[] { 1, 1, 1, 2, 1 }, bank.Select(c => Host.Count("PlayClipAtPoint " + c)));
