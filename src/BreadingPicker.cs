@@ -127,10 +127,9 @@ public class BreadingPicker : MonoBehaviour {
 			count_complete++;
 		}
 
-		// count_complete reaches 5 at the third pick. After that, each drop turns the f_plate
-		// animator on at the end of the Plate_2 branch and this check turns it off again in the
-		// same call, so the plate is no longer highlighted.
-		if (count_complete >= 5) {
+		// count_complete reaches 10 when all five pieces are done, so f_plate stays highlighted
+		// after each earlier drop.
+		if (count_complete >= 10) {
 			f_plate.GetComponent<Animator> ().enabled = false;
 		}
 

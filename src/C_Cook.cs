@@ -23,8 +23,8 @@ public class C_Cook : MonoBehaviour {
 		
 	}
 	void OnCollisionEnter2D(Collision2D coll){
-		count++;
 		if (coll.gameObject.tag == "SP_Meat_1") {
+			count++;
 			if(count == 40){
 				foreach (GameObject item in c_meat_1) {
 					if(item.name == "g_chicken_1"){

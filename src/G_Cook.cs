@@ -1,6 +1,6 @@
 /*
- * Cooks the meat in the pan. Every 2D collision on this object raises a counter, and when the
- * fortieth one is with a G_Meat_1 piece, the pieces switch to cooked sprites, the oil, garlic,
+ * Cooks the meat in the pan. Every 2D collision of this object with a G_Meat_1 piece raises a
+ * counter, and at the fortieth the pieces switch to cooked sprites, the oil, garlic,
  * sugar and Mask layers vanish and the G_Mix layer fades in. Two seconds later Complete hands this
  * object's values to GameManager and rearranges the scene around the finished dish. Meat
  * collisions also start this object's AudioSource if it is silent.
@@ -23,7 +23,7 @@ public class G_Cook : MonoBehaviour
     public GameObject[] g_sugar_1;
     public Chicken_Meat MeatPan;    
     /// <summary>
-    /// Counts every collision, whatever it hits. It is compared for equality with 40 and only
+    /// Counts the collisions with meat pieces. It is compared for equality with 40 and only
     /// rises, so the cooked swap can happen at most once.
     /// </summary>
     int count;
@@ -45,10 +45,9 @@ public class G_Cook : MonoBehaviour
 	}
     void OnCollisionEnter2D(Collision2D coll)
     {
-        count++;       
         if (coll.gameObject.tag == "G_Meat_1")
         {
-            
+            count++;
             if (count == 40)
             {
                 // Each piece is matched by its object name to one cooked sprite. Names outside

@@ -193,16 +193,16 @@ public class LoadLevel : MonoBehaviour
         Application.LoadLevel("Delivery");
     }
     /// <summary>
-    /// Creates the music prefab when no Music-tagged object exists, and marks the found one with
-    /// DontDestroyOnLoad so the music keeps playing across scene changes and later checks find it
-    /// instead of spawning another.
+    /// Creates the music prefab when no Music-tagged object exists, and marks the found or new one
+    /// with DontDestroyOnLoad so the music keeps playing across scene changes and later checks find
+    /// it instead of spawning another.
     /// </summary>
     void Awake()
     {
         GameObject checkMusic = GameObject.FindGameObjectWithTag("Music");
         if (!checkMusic)
         {
-            Instantiate(music, transform.position, Quaternion.identity);
+            checkMusic = Instantiate(music, transform.position, Quaternion.identity) as GameObject;
         }
         DontDestroyOnLoad(checkMusic);
     }

@@ -32,10 +32,9 @@ public class RD_Characters : MonoBehaviour
 						index++;
 						buttons [randNumber].SetActive (true);
 				} else {
-						// The button activated here is not recorded, so the next pick may choose
-						// it again.
-						so_da_chon = new int[]{-1,-1,-1,-1};
-						index = 0;
+						// The button activated here is the new cycle's first pick.
+						so_da_chon = new int[]{randNumber,-1,-1,-1};
+						index = 1;
 						buttons [randNumber].SetActive (true);
 				}
 		}

@@ -1,6 +1,6 @@
 /*
- * Cooks the meat. Every 2D collision on this object raises a counter. When the fortieth is with an
- * SP_Meat_1 piece, each piece gets its cooked sprite by name, and Complete runs one second later
+ * Cooks the meat. Every 2D collision of this object with an SP_Meat_1 piece raises a counter. At
+ * the fortieth, each piece gets its cooked sprite by name, and Complete runs one second later
  * to pass this object's values to GameManager. Meat collisions also start the object's AudioSource
  * if it is silent.
  */
@@ -32,9 +32,9 @@ public class SP_Cook : MonoBehaviour
 	}
     void OnCollisionEnter2D(Collision2D coll)
     {
-        count++;
         if (coll.gameObject.tag == "SP_Meat_1")
         {
+            count++;
             // Equality with a counter that only rises means the swap happens at most once.
             if (count == 40)
             {

@@ -20,7 +20,7 @@ public class DeliveryTests
         Host.Fresh("Delivery");
         GameObject[] buttons = Host.Hidden("customer", 4);
         var called = new System.Collections.Generic.List<GameObject>();
-        for (int start = 0; start < 14; start++)
+        for (int start = 0; start < 12; start++)
         {
             Host.Make<RD_Characters>("random").buttons = buttons;
             Engine.Frame();
@@ -28,10 +28,10 @@ public class DeliveryTests
             Assert.Equal(start + 1, called.Count);
             called.Last().SetActive(false);
         }
-        // Starts 1 to 4, 6 to 9 and 11 to 14 are cycles; each fifth start begins the next one.
+        // Starts 1 to 4, 5 to 8 and 9 to 12 are cycles.
         for (int cycle = 0; cycle < 3; cycle++)
         {
-            Assert.Equal(buttons, called.Skip(5 * cycle).Take(4).OrderBy(b => b.name));
+            Assert.Equal(buttons, called.Skip(4 * cycle).Take(4).OrderBy(b => b.name));
         }
     }
 

@@ -157,15 +157,20 @@ static class Host
     }
 
     /// <summary>
-    /// Runs Start, then collides the cook with the pieces in turn forty times, checking that they
-    /// stay raw until the fortieth.
+    /// Runs Start, then collides the cook with the pieces in turn forty times, and with a wall
+    /// just before the last, checking that they stay raw until the fortieth piece.
     /// </summary>
     public static void CollideForty(Component cook, GameObject[] pieces)
     {
         Engine.Frame();
+        GameObject wall = Make("wall");
         for (int n = 0; n < 40; n++)
         {
             Assert.Null(SpriteOf(pieces[0]));
+            if (n == 39)
+            {
+                Engine.Collide(cook.gameObject, wall);
+            }
             Engine.Collide(cook.gameObject, pieces[n % 5]);
         }
     }

@@ -103,7 +103,7 @@ public class OnionGarlicTests
         Host.Fresh("Garlic_Chicken");
         GameManager gm = Host.Gm(40, 0, 40);
         GameObject[] hidden = new[] { "G_Oil_1", "G_Garlic_1", "G_Sugar_1", "Mask" }.Select(t => Host.Make(t, t)).ToArray();
-        GameObject mix = Host.Make("mix", "G_Mix"), wall = Host.Make("wall");
+        GameObject mix = Host.Make("mix", "G_Mix");
         mix.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         GameObject[] moved = new[] { "g_pan", "o_chicken_meat", "o_cutting", "g_finish" }.Select(n => Host.Make(n)).ToArray();
         GameObject next = Host.Make("G_btnNext", parent: Host.Make("button"));
@@ -111,13 +111,7 @@ public class OnionGarlicTests
         var cook = Host.Make<G_Cook>("cook");
         var (meat, cooked) = Host.Pieces(cook, "G_Meat_1");
         (cook.intMouse, cook.intButton, cook.intImage) = (0, 0, 41);
-        Engine.Frame();
-        for (int n = 1; n < 40; n++)
-        {
-            Engine.Collide(cook.gameObject, n % 2 == 0 ? wall : meat[0]);
-        }
-        Assert.Null(Host.SpriteOf(meat[1]));
-        Engine.Collide(cook.gameObject, meat[4]);
+        Host.CollideForty(cook, meat);
         Assert.Equal(cooked, meat.Select(Host.SpriteOf));
         Assert.Equal((0, 0, 40), Host.Values(gm));
         Assert.All(hidden, o => Assert.Equal(0f, Host.Alpha(o)));
