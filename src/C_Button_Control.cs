@@ -108,11 +108,11 @@ public class C_Button_Control : MonoBehaviour
 						// Fades each object to alpha 1, full opacity, over 2 seconds.
 						iTween.FadeTo (c_oil, 1, 2);
 				}
-				GameObject a = GameObject.Find ("c_pan");
+				GameObject pan = GameObject.Find ("c_pan");
 				// Setting the clip and then calling Play restarts the pan sound with this
 				// ingredient's clip.
-				a.GetComponent<AudioSource> ().clip = dau_soi;
-				a.GetComponent<AudioSource> ().Play ();
+				pan.GetComponent<AudioSource> ().clip = dau_soi;
+				pan.GetComponent<AudioSource> ().Play ();
 				AudioSource.PlayClipAtPoint(audioBank.cho_dau_nuoc_sot_vao, transform.position);
 		}
 		void C_Vege ()
@@ -121,9 +121,9 @@ public class C_Button_Control : MonoBehaviour
 				foreach (GameObject c_vege in c_veges) {
 						iTween.FadeTo (c_vege, 1, 2);
 				}
-				GameObject a = GameObject.Find ("c_pan");
-				a.GetComponent<AudioSource> ().clip = dau_co1_item;
-				a.GetComponent<AudioSource> ().Play ();
+				GameObject pan = GameObject.Find ("c_pan");
+				pan.GetComponent<AudioSource> ().clip = dau_co1_item;
+				pan.GetComponent<AudioSource> ().Play ();
 				AudioSource.PlayClipAtPoint(audioBank.cho_them_item, transform.position);
 		}
 		void C_Milk ()
@@ -132,9 +132,9 @@ public class C_Button_Control : MonoBehaviour
 				foreach (GameObject c_milk in c_milks) {
 						iTween.FadeTo (c_milk, 1, 2);
 				}
-				GameObject a = GameObject.Find ("c_pan");
-				a.GetComponent<AudioSource> ().clip = dau_co2_item;
-				a.GetComponent<AudioSource> ().Play ();
+				GameObject pan = GameObject.Find ("c_pan");
+				pan.GetComponent<AudioSource> ().clip = dau_co2_item;
+				pan.GetComponent<AudioSource> ().Play ();
 		}
 		void C_Cream ()
 		{
@@ -142,9 +142,9 @@ public class C_Button_Control : MonoBehaviour
 				foreach (GameObject c_cream in c_creams) {
 						iTween.FadeTo (c_cream, 1, 2);
 				}
-				GameObject a = GameObject.Find ("c_pan");
-				a.GetComponent<AudioSource> ().clip = dau_co3_item;
-				a.GetComponent<AudioSource> ().Play ();
+				GameObject pan = GameObject.Find ("c_pan");
+				pan.GetComponent<AudioSource> ().clip = dau_co3_item;
+				pan.GetComponent<AudioSource> ().Play ();
 		}
 		void C_Meat_1 ()
 		{

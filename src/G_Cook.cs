@@ -52,59 +52,59 @@ public class G_Cook : MonoBehaviour
             {
                 // Each piece is matched by its object name to one cooked sprite. Names outside
                 // g_chicken_0 to g_chicken_4 keep their sprite.
-                foreach (GameObject i in Gmeat)
+                foreach (GameObject piece in Gmeat)
                 {
                     //Canh 1
-                    if (i.name == "g_chicken_1")
+                    if (piece.name == "g_chicken_1")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_canh_1;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_canh_1;
                     }
                     //Canh 2
-                    if (i.name == "g_chicken_3")
+                    if (piece.name == "g_chicken_3")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_canh_2;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_canh_2;
                     }
                     //dui 1
-                    if (i.name == "g_chicken_0")
+                    if (piece.name == "g_chicken_0")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_dui_1;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_dui_1;
                     }
                     //Dui 2
-                    if (i.name == "g_chicken_2")
+                    if (piece.name == "g_chicken_2")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_dui_2;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_dui_2;
                     }
                     //Dui 3
-                    if (i.name == "g_chicken_4")
+                    if (piece.name == "g_chicken_4")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_dui_3;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_dui_3;
                     }
                     // Set to 0 here, and Complete restores it 2 s later. This and the fades below
                     // sit inside the loop, so they repeat once per meat piece.
                     control.intMouse = 0;
                     //g_oil_1
-                    foreach (GameObject o2 in g_oil_1)
+                    foreach (GameObject o in g_oil_1)
                     {
                         // A duration of 0 hides these layers at once, unlike the 0.5 s fade-in of
                         // G_Mix.
-                        iTween.FadeTo(o2, 0, 0);
+                        iTween.FadeTo(o, 0, 0);
                     }
-                    foreach (GameObject o3 in g_garlic_1)
+                    foreach (GameObject o in g_garlic_1)
                     {
-                        iTween.FadeTo(o3, 0, 0);
+                        iTween.FadeTo(o, 0, 0);
                     }
-                    foreach (GameObject o4 in g_sugar_1)
+                    foreach (GameObject o in g_sugar_1)
                     {
-                        iTween.FadeTo(o4, 0, 0);
+                        iTween.FadeTo(o, 0, 0);
                     }
-                    foreach (GameObject o5 in GameObject.FindGameObjectsWithTag("Mask"))
+                    foreach (GameObject o in GameObject.FindGameObjectsWithTag("Mask"))
                     {
-                        iTween.FadeTo(o5, 0, 0);
+                        iTween.FadeTo(o, 0, 0);
                     }
 
-                    foreach (GameObject o6 in GameObject.FindGameObjectsWithTag("G_Mix"))
+                    foreach (GameObject o in GameObject.FindGameObjectsWithTag("G_Mix"))
                     {
-                        iTween.FadeTo(o6, 1, 0.5f);
+                        iTween.FadeTo(o, 1, 0.5f);
                     }
 
                 }

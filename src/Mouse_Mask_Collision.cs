@@ -73,23 +73,23 @@ public class Mouse_Mask_Collision : MonoBehaviour {
 		}
 		if (transform.parent.gameObject.name == "mouse62") {
 
-			GameObject[] fried_chicken = GameObject.FindGameObjectsWithTag ("C_Vege");
-			foreach (GameObject o in fried_chicken) {
+			GameObject[] c_veges = GameObject.FindGameObjectsWithTag ("C_Vege");
+			foreach (GameObject o in c_veges) {
 				iTween.FadeTo (o, 0f, 1f);
 			}
 
-			GameObject[] fried_chicken_2 = GameObject.FindGameObjectsWithTag ("C_Milk");
-			foreach (GameObject o in fried_chicken_2) {
+			GameObject[] c_milks = GameObject.FindGameObjectsWithTag ("C_Milk");
+			foreach (GameObject o in c_milks) {
 				iTween.FadeTo (o, 0f, 1f);
 			}
 
-			GameObject[] fried_chicken_3 = GameObject.FindGameObjectsWithTag ("C_Cream");
-			foreach (GameObject o in fried_chicken_3) {
+			GameObject[] c_creams = GameObject.FindGameObjectsWithTag ("C_Cream");
+			foreach (GameObject o in c_creams) {
 				iTween.FadeTo (o, 0f, 1f);
 			}
 
-			GameObject[] fried_chicken_4 = GameObject.FindGameObjectsWithTag ("C_Vege_2");
-			foreach (GameObject o in fried_chicken_4) {
+			GameObject[] c_vege_2s = GameObject.FindGameObjectsWithTag ("C_Vege_2");
+			foreach (GameObject o in c_vege_2s) {
 				iTween.FadeTo (o, 1f, 1f);
 			}
 		}

@@ -22,10 +22,10 @@ public class RD_Characters : MonoBehaviour
 				
 				// After four picks, index is 4 and the else branch starts a new cycle.
 				if (so_da_chon.Length > 0 && index < so_da_chon.Length) {
-						next = checkExit (randNumber);
+						next = checkExists (randNumber);
 						while (next) {
 								randNumber = Random.Range (0, buttons.Length);
-								next = checkExit (randNumber);
+								next = checkExists (randNumber);
 						}
 			
 						so_da_chon [index] = randNumber;
@@ -39,7 +39,7 @@ public class RD_Characters : MonoBehaviour
 				}
 		}
 		//KT no co chua
-		bool checkExit (int num)
+		bool checkExists (int num)
 		{
 				bool check = false;
 				for (int i = 0; i < so_da_chon.Length; i++) {

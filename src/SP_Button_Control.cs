@@ -134,57 +134,57 @@ public class SP_Button_Control : MonoBehaviour
     /// </summary>
     void G_Mix()
     {
-        foreach(GameObject i in GameObject.FindGameObjectsWithTag("SP_Mix"))
+        foreach(GameObject o in GameObject.FindGameObjectsWithTag("SP_Mix"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.cho_them_item, transform.position);
     }
     void G_Garlic()
     {
-        foreach(GameObject i in GameObject.FindGameObjectsWithTag("SP_Garlic_1"))
+        foreach(GameObject o in GameObject.FindGameObjectsWithTag("SP_Garlic_1"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.cho_them_item, transform.position);
     }
     void G_Sugar()
     {
-        foreach(GameObject i in GameObject.FindGameObjectsWithTag("SP_Sugar"))
+        foreach(GameObject o in GameObject.FindGameObjectsWithTag("SP_Sugar"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.rac_gia_vi, transform.position);
     }
     void G_Tomato()
     {
-        foreach (GameObject i in GameObject.FindGameObjectsWithTag("SP_Tomato"))
+        foreach (GameObject o in GameObject.FindGameObjectsWithTag("SP_Tomato"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.cho_them_item, transform.position);
     }
     void SP_Mixed_2()
     {
-        foreach (GameObject i in GameObject.FindGameObjectsWithTag("SP_Mixed_2"))
+        foreach (GameObject o in GameObject.FindGameObjectsWithTag("SP_Mixed_2"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.cho_them_item, transform.position);
     }
     void SP_Meat_1()
     {
-        foreach (GameObject i in GameObject.FindGameObjectsWithTag("SP_Meat_1"))
+        foreach (GameObject o in GameObject.FindGameObjectsWithTag("SP_Meat_1"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.cho_ga_vao, transform.position);
     }
     void SP_Spicy()
     {
-        foreach(GameObject i in GameObject.FindGameObjectsWithTag("SP_Spicy"))
+        foreach(GameObject o in GameObject.FindGameObjectsWithTag("SP_Spicy"))
         {
-            iTween.FadeTo(i, 1, 2);
+            iTween.FadeTo(o, 1, 2);
         }
         AudioSource.PlayClipAtPoint(Sounds.cho_them_item, transform.position);
     }

@@ -38,32 +38,32 @@ public class SP_Cook : MonoBehaviour
             // Equality with a counter that only rises means the swap happens at most once.
             if (count == 40)
             {
-                foreach (GameObject i in sp_meat_1)
+                foreach (GameObject piece in sp_meat_1)
                 {
                     //Canh 1
-                    if (i.name == "g_chicken_1")
+                    if (piece.name == "g_chicken_1")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_canh_1;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_canh_1;
                     }
                     //Canh 2
-                    if (i.name == "g_chicken_3")
+                    if (piece.name == "g_chicken_3")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_canh_2;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_canh_2;
                     }
                     //dui 1
-                    if (i.name == "g_chicken_0")
+                    if (piece.name == "g_chicken_0")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_dui_1;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_dui_1;
                     }
                     //Dui 2
-                    if (i.name == "g_chicken_2")
+                    if (piece.name == "g_chicken_2")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_dui_2;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_dui_2;
                     }
                     //Dui 3
-                    if (i.name == "g_chicken_4")
+                    if (piece.name == "g_chicken_4")
                     {
-                        i.GetComponent<SpriteRenderer>().sprite = sprite_dui_3;
+                        piece.GetComponent<SpriteRenderer>().sprite = sprite_dui_3;
                     }
                     // Zeroed once per piece inside the loop. Complete restores it 1 s later.
                     control.intMouse = 0;

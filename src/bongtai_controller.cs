@@ -38,14 +38,14 @@ public class bongtai_controller : MonoBehaviour
 		public void RandomObject ()
 		{
 				// Keeps the write into the four-slot so_da_chon in range.
-				if (index < 4) {
+				if (index < so_da_chon.Length) {
 						bool next = false;
 						int randNumber = Random.Range (0, icon.Length);
 						if (so_da_chon.Length > 0) {
-								next = checkExit (randNumber);
+								next = checkExists (randNumber);
 								while (next) {
 										randNumber = Random.Range (0, icon.Length);
-										next = checkExit (randNumber);
+										next = checkExists (randNumber);
 								}
 				
 								so_da_chon [index] = randNumber;
@@ -57,7 +57,7 @@ public class bongtai_controller : MonoBehaviour
 
 		}
 		//KT no co chua
-		bool checkExit (int num)
+		bool checkExists (int num)
 		{
 				bool check = false;
 				for (int i = 0; i < so_da_chon.Length; i++) {
@@ -73,8 +73,8 @@ public class bongtai_controller : MonoBehaviour
 		{
 				// A name that matches no child leaves them all inactive, which is how onclicked
 				// clears the scene.
-				GameObject a = GameObject.Find ("Characters");
-				foreach (Transform child in a.transform) {
+				GameObject characters = GameObject.Find ("Characters");
+				foreach (Transform child in characters.transform) {
 						if (child.name == icon1) {
 								child.gameObject.SetActive (true);
 						} else {
