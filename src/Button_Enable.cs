@@ -177,19 +177,19 @@ public class Button_Enable : MonoBehaviour {
 	void Cook(){
 		for (int i = 0; i < fried_chicken.Length ;i++){
 			if(fried_chicken[i].name == "mf_fried_1_0"){
-				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite1;;
+				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite1;
 			}
 			if(fried_chicken[i].name == "mf_fried_1_1"){
-				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite2;;
+				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite2;
 			}
 			if(fried_chicken[i].name == "mf_fried_1_2"){
-				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite3;;
+				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite3;
 			}
 			if(fried_chicken[i].name == "mf_fried_1_3"){
-				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite4;;
+				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite4;
 			}
 			if(fried_chicken[i].name == "mf_fried_1_4"){
-				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite5;;
+				fried_chicken[i].GetComponent<SpriteRenderer>().sprite = FriedSprite5;
 			}
 		}
 

@@ -15,7 +15,6 @@ public class G_Knife : MonoBehaviour
     public Sprite[] Garlic;
 
     int count_cut;
-    int i;
 
     public GameObject garlic;
     public Sprite f_garlic;
@@ -42,7 +41,7 @@ public class G_Knife : MonoBehaviour
             count_cut++;
             // The loop only ever assigns Garlic[count_cut]. Once count_cut reaches Garlic.Length,
             // the sprite stays as it is.
-            for(i = 0;i < Garlic.Length;i++)
+            for(int i = 0;i < Garlic.Length;i++)
             {                
                 if (i == count_cut)
                 {

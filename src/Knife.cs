@@ -16,7 +16,6 @@ public class Knife : MonoBehaviour
     public Sprite[] Onion;
 
     int count_cut;
-    int i;
 
     public GameObject onion;
     public Sprite f_onion;
@@ -24,8 +23,6 @@ public class Knife : MonoBehaviour
     public Sprite[] Cut_Onion;
     public GameObject cut_onion_1;
     public GameObject cut_onion_2;
-
-    int cut;
 
 	void Start () 
     {
@@ -48,7 +45,7 @@ public class Knife : MonoBehaviour
             count_cut++;
             // Only Onion[count_cut] is assigned. Past the end of the array, the sprite stays as it
             // is.
-            for(i = 0;i < Onion.Length;i++)
+            for(int i = 0;i < Onion.Length;i++)
             {                
                 if (i == count_cut)
                 {
