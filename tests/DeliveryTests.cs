@@ -1,6 +1,6 @@
 /*
- * Tests of the Delivery scene's jobs: the random customer (J22), who is here (J23), packing the
- * order (J24), handing it over (J25), clicking the box (J26) and the thought bubble (J27).
+ * Tests of the Delivery scene's jobs: the random customer, who is here, packing the order,
+ * handing it over, clicking the box and the thought bubble.
  */
 using System.Linq;
 using UnityEngine;

@@ -1,6 +1,6 @@
 /*
- * Tests of the Fried_Chicken scene's jobs: rubbing a mask (J3), hiding the recipe's layers (J4),
- * the step buttons (J5) and the three tong steps (J6 to J8).
+ * Tests of the Fried_Chicken scene's jobs: rubbing a mask, hiding the recipe's layers, the
+ * step buttons and the three tong steps.
  */
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,5 @@
 /*
- * Tests of the spring onion and garlic scenes' jobs (J9 to J14) and of particle sorting (J21).
+ * Tests of the spring onion and garlic scenes' jobs and of particle sorting.
  */
 using System.Linq;
 using UnityEngine;

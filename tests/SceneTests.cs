@@ -1,6 +1,5 @@
 /*
- * Tests of the jobs every scene has: scene routing with its music (J1) and the tutorial prompts
- * (J2).
+ * Tests of the jobs every scene has: scene routing with its music and the tutorial prompts.
  */
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,5 @@
 /*
- * Tests of the spicy (J15, J16), sweet and sour (J17) and cream (J18 to J20) scenes' jobs.
+ * Tests of the spicy, sweet and sour and cream scenes' jobs.
  */
 using System.Linq;
 using UnityEngine;
